@@ -1,0 +1,84 @@
+using UnityEngine;
+using Branono;
+using Boomlagoon.JSON;
+
+/// <summary>
+/// Pre-game screen that shows either a friend's score to beat or the player's own best score.
+/// </summary>
+public class StartView : Navigation.BasicView
+{
+	public static string ID = "StartView";
+	
+	public UITexture Purplz;
+	public GameObject BtnPlay;
+	public UILabel BestScoreLabel;
+	public UILabel Title;
+	public UILabel FriendScore;
+
+	public FacebookAvatarLoader Friend;
+	
+	public override void Initialize()
+	{
+		if(NavigationConfig.Instance.PurplzScorePopup != null)
+		{
+			Purplz.mainTexture = NavigationConfig.Instance.PurplzScorePopup;
+			Purplz.width = NavigationConfig.Instance.PurplzScorePopup.width;
+			Purplz.height = NavigationConfig.Instance.PurplzScorePopup.height;
+		}
+		
+		UIEventListener.Get(BtnPlay).onClick += onPlayGame;
+	}
+	
+	public override void Remove()
+	{
+		UIEventListener.Get(BtnPlay).onClick -= onPlayGame;
+
+		Destroy(Purplz);
+		Destroy(BtnPlay);
+		Destroy(BestScoreLabel);
+		Destroy(Title);
+		Destroy(FriendScore);
+		Destroy(Friend);
+	}
+	#region CALLBACKS
+	
+	private void onPlayGame(GameObject go)
+	{
+		ChangeView(GameView.ID);	
+	}
+    
+	#endregion
+	#region API
+	
+	public void ShowNotation ()
+	{
+		ChangeView(NotationView.ID);
+	}
+	
+	public void ShowSplash()
+	{
+		ChangeView (SplashView.ID);	
+	}
+	
+	/// <summary>
+	/// Friend mode hides the score image and the best-score label, and nothing here shows them
+	/// again, so it relies on the view being rebuilt.
+	/// </summary>
+	public void ShowFriendToBeat(JSONObject friend)
+	{
+		Title.text = ServiceLocator.Instance.Localization.Get("Beat")+" "+friend.GetString("first_name");
+		FriendScore.color = NavigationConfig.Instance.ScoreColor;
+		FriendScore.text = friend.GetNumber("score").ToString();
+		Friend.Load(friend.GetString("id"), 300);
+		NGUITools.SetActive(Purplz.gameObject, false);
+		NGUITools.SetActive(BestScoreLabel.gameObject, false);
+	}
+	
+	public void ShowBestScore(int bestScore)
+	{
+		// A best score of 0 is taken to mean no game yet, so a different prompt is shown.
+		Title.text = ServiceLocator.Instance.Localization.Get((bestScore == 0) ? "Set a new score" : "Beat your Bestscore:");
+		BestScoreLabel.text = bestScore.ToString();
+	}
+	#endregion
+}
