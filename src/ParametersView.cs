@@ -58,7 +58,7 @@ public class ParametersView : Navigation.BasicView
 	/// </summary>
 	public void ChangeAcountState()
 	{
-		dispatcher.Dispatch(checkAUID.State ? FBEvent.CONNECT : FBEvent.LOGOUT);
+		dispatcher.Dispatch(checkAUID.State ? FBEvent.LOGIN : FBEvent.LOGOUT);
 	}
 	#endregion
 	#region API

@@ -121,6 +121,10 @@ public enum NavigationEvent {
 	CHANGE_VIEW, SET_BOTTOM_POPUP, DESTROY_BOTTOM_POPUP
 }
 
+public enum GameEvent {
+	END_GAME
+}
+
 public enum ParametersEvent {
 	MUTE
 }
