@@ -29,10 +29,10 @@ public static class MenuScene
 		config.ParamsbuttonColor = ColorUtils.HexToColor("00c4ce");
 		config.ParamsbuttonPressedColor = ColorUtils.HexToColor("85f3f9");
 		config.ScoreColor = ColorUtils.HexToColor("f5a623");
-		config.GameName = "Purplz";
-		config.FacebookPage = "https://facebook.example/purplz";
-		config.TwitterPage = "https://twitter.example/purplz";
-		config.RatePage = "https://store.example/purplz/rate";
+		config.GameName = "this game";
+		config.FacebookPage = "https://facebook.example/page";
+		config.TwitterPage = "https://twitter.example/page";
+		config.RatePage = "https://store.example/rate";
 
 		prefabs = new GameObject("Prefabs");
 		prefabs.SetActive(false);
@@ -42,7 +42,7 @@ public static class MenuScene
 			typeof(FriendBeatenView), typeof(NotationView), typeof(ParametersView), typeof(RankingView), typeof(FacebookConnectView) }.Select(prefab).ToArray();
 
 		Child(main.Views[5], "Icon", typeof(UITexture));
-		Child(main.Views[6], "Purplz", typeof(UITexture));
+		Child(main.Views[6], "this game", typeof(UITexture));
 		ParametersView parameters = main.Views[7].GetComponent<ParametersView>();
 		Child(parameters.gameObject, "Title", typeof(UILabel));
 		wire(parameters.checkFX, parameters, "ChangeFXState");

@@ -182,6 +182,7 @@ namespace UnityEngine
 		private float startTime = -1;
 
 		public bool isPlaying { get { return startTime >= 0 && clip && (loop || Time.time - startTime < clip.length); } }
+		public float time { get { return isPlaying ? (Time.time - startTime) % clip.length : 0; } }
 
 		public void Play()
 		{
