@@ -42,7 +42,7 @@ public static class MenuScene
 			typeof(FriendBeatenView), typeof(NotationView), typeof(ParametersView), typeof(RankingView), typeof(FacebookConnectView) }.Select(prefab).ToArray();
 
 		Child(main.Views[5], "Icon", typeof(UITexture));
-		Child(main.Views[6], "this game", typeof(UITexture));
+		Child(main.Views[6], "Purplz", typeof(UITexture));
 		ParametersView parameters = main.Views[7].GetComponent<ParametersView>();
 		Child(parameters.gameObject, "Title", typeof(UILabel));
 		wire(parameters.checkFX, parameters, "ChangeFXState");
