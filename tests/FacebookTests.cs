@@ -10,6 +10,17 @@ public class FacebookTests
 		return Scene.Open<RankingView>().Container.GetComponentsInChildren<RankingItem>().Select(i => i.NameLabel.text).ToArray();
 	}
 
+	private static FriendBeatenView beatBob(int score)
+	{
+		Scene.Menu(accounts: true);
+		Scene.Run("BtnPlay", "BtnFbLogin", "BtnPlay");
+		for (int i = 0; i < score; i++) {
+			Scene.Run("BtnAdd");
+		}
+		Scene.Run("BtnEnd");
+		return Scene.Open<FriendBeatenView>();
+	}
+
 	[Fact]
 	public void LoginSwapsThePopupForTheGlobalRankingAndTheTitleForTheFriendToBeat()
 	{
@@ -45,13 +56,7 @@ public class FacebookTests
 	[Fact]
 	public void PassingAFriendOpensFriendBeatenViewWhoseShareAndSkipFollow()
 	{
-		Scene.Menu(accounts: true);
-		Scene.Run("BtnPlay", "BtnFbLogin", "BtnPlay");
-		for (int i = 0; i < 7; i++) {
-			Scene.Run("BtnAdd");
-		}
-		Scene.Run("BtnEnd");
-		FriendBeatenView view = Scene.Open<FriendBeatenView>();
+		FriendBeatenView view = beatBob(7);
 		Assert.Equal("Ana\n7", view.LabelUp.text);
 		Assert.Equal("Bob\n5", view.LabelDown.text);
 		Assert.Equal("I have just beaten Bob in this game", view.Description.text);
@@ -65,13 +70,7 @@ public class FacebookTests
 	[Fact]
 	public void FriendBeatenButtonsChangeColourOnHoverAndPressAndBackShowsTheSplash()
 	{
-		Scene.Menu(accounts: true);
-		Scene.Run("BtnPlay", "BtnFbLogin", "BtnPlay");
-		for (int i = 0; i < 6; i++) {
-			Scene.Run("BtnAdd");
-		}
-		Scene.Run("BtnEnd");
-		FriendBeatenView view = Scene.Open<FriendBeatenView>();
+		FriendBeatenView view = beatBob(6);
 		view.BtnShare.SendMessage("OnHover", true);
 		view.BtnSkip.SendMessage("OnPress", true);
 		Assert.Equal(NavigationConfig.Instance.FacebookHoverColor, view.BtnShare.GetComponent<UISprite>().color);
