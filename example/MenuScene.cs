@@ -64,14 +64,15 @@ public static class MenuScene
 	/// </summary>
 	public static string Run(string line)
 	{
+		GameObject tapped = GameObject.Find(line);
 		if (line == "back") {
 			Input.PressKey(KeyCode.Escape);
 		} else if (line.StartsWith("end ")) {
 			Engine.Roots.Select(o => o.GetComponent<GameView>()).First(v => v).EndGame(int.Parse(line.Substring(4)));
-		} else if (GameObject.Find(line)) {
-			GameObject.Find(line).SendMessage("OnPress", true);
-			GameObject.Find(line).SendMessage("OnPress", false);
-			GameObject.Find(line).SendMessage("OnClick");
+		} else if (tapped) {
+			tapped.SendMessage("OnPress", true);
+			tapped.SendMessage("OnPress", false);
+			tapped.SendMessage("OnClick");
 		} else if (line != "") {
 			Console.WriteLine("nothing named " + line);
 		}
