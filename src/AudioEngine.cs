@@ -142,13 +142,15 @@ public class AudioEngine {
 
 		// init a gameobject for sounds and 
 		go = new GameObject("Audioengine");
-		
-		// make permament
-        GameObject.DontDestroyOnLoad(fx);
-		GameObject.DontDestroyOnLoad(music);
-        GameObject.DontDestroyOnLoad(go);
         music = go.AddComponent<AudioSource>();
         music.playOnAwake = false;
+		
+		// make permament
+        if (fx) {
+            GameObject.DontDestroyOnLoad(fx);
+        }
+		GameObject.DontDestroyOnLoad(music);
+        GameObject.DontDestroyOnLoad(go);
         fxChannel = new List<AudioSource>();
 
 		// add the af updater//
@@ -156,11 +158,12 @@ public class AudioEngine {
 	}
 
 	/// <summary>
-	/// Sources are dropped from the list but their objects are not destroyed here.
+	/// Stops every source, destroys its object and empties the list.
 	/// </summary>
 	public void stopAllSounds () {
 		for (int i = fxChannel.Count-1; i >= 0; --i) {
 			fxChannel[i].Stop();
+			GameObject.Destroy(fxChannel[i].gameObject);
 			fxChannel[i] = null;
 		}
 		fxChannel.Clear();

@@ -134,6 +134,7 @@ public class PlayerScript : MonoBehaviour {
         canRush = true;
         moveDuration = Random.Range(25f, 30f);
         CancelInvoke("rush");
+        gameObject.GetComponent<AudioSource>().enabled = true;
         transform.localScale = Vector2.one;
         int i;
         for (i = 0; i < colliders.Length; i++)

@@ -196,6 +196,7 @@ public class ArenaTests
 	{
 		Scene.Arena();
 		AudioEngine audio = AudioEngine.Instance;
+		Assert.False(audio.music.playOnAwake);
 		audio.PlaySound(Sounds.GOOD);
 		audio.PlaySound(Sounds.GOOD, false, 1, GameObject.Find("star").transform);
 		Assert.Same(audio.fxChannel[0].clip, audio.fxChannel[1].clip);

@@ -17,7 +17,7 @@ namespace Branono.Services
 		/// <summary>
 		/// Pieces of the request URLs. The arch subdomains below select the environment.
 		/// </summary>
-		public const string RequestProtocol = "http://";
+		public const string RequestProtocol = "https://";
 		public const string RequestHost = "backend.example";
 		public const string RequestStorageFileName = "cloudcalls";
 		public const string RequestTypeAuth = "auth";
