@@ -123,7 +123,7 @@ public class PlayerScript : MonoBehaviour {
         {
             colliders[i].enabled = false;
         }
-        HOTween.To(transform, 0.3f, "localScale", new Vector3(0f, 0f, 0f));
+        HOTween.To(transform, 0.3f, "localScale", Vector3.zero);
     }
     /// <summary>
     /// Reverses pop and cancels any charge still pending, so it does not fire after the reset.

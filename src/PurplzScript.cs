@@ -74,7 +74,7 @@ public class PurplzScript : MonoBehaviour {
 				targetPosition = v;
 			}
 			Vector3 direction = transform.localPosition - v;
-			float angle = Mathf.Atan2(direction.y, direction.x)*180.0f/Mathf.PI;
+			float angle = Mathf.Atan2(direction.y, direction.x)*Mathf.Rad2Deg;
 			transform.localRotation = Quaternion.AngleAxis(angle, Vector3.forward);
 		}
 		// The target is kept within x -7.7..7.7 and y -13..13. Here limitTop holds the lower y

@@ -35,7 +35,7 @@ public class StarScript : MonoBehaviour
         GetComponent<Animator>().SetBool("isActive", true);
         transform.FindChild("arrows").gameObject.SetActive(false);
         GetComponent<CircleCollider2D>().radius = 2.5f;
-        star.color = new Color(1, 1, 1, 1);
+        star.color = Color.white;
         jauge.gameObject.SetActive(true);
         transform.FindChild("jaugeContour").gameObject.SetActive(true);
     }

@@ -86,7 +86,10 @@ namespace UnityEngine
 		}
 	}
 
-	public record struct Color(float r, float g, float b, float a = 1);
+	public record struct Color(float r, float g, float b, float a = 1)
+	{
+		public static Color white { get { return new Color(1, 1, 1, 1); } }
+	}
 
 	public static class Mathf
 	{
